@@ -8,14 +8,17 @@ public class Rules : Play
 	public void LevelButtonsAndPagesOpenAtTheirThresholds()
 	{
 		PlayerPrefs.SetInt("PlayedLevels", 6);
-		Run(PlayButton, NextPage);
+		Run(PlayButton);
 		Assert.DoesNotContain("[stagstyle](724,450,184,184)", Engine.screen);
+
+		// Next draws the first page and then the second in the same pass.
+		PlayerPrefs.SetInt("PlayedLevels", 7);
+		Run(Back, PlayButton, NextPage);
+		Assert.Contains("[stagstyle](724,450,184,184)", Engine.screen);
 		Assert.Contains("zebrabglock(", Engine.screen);
 
 		PlayerPrefs.SetInt("PlayedLevels", 8);
-		Run(Back, PlayButton);
-		Assert.Contains("[stagstyle](724,450,184,184)", Engine.screen);
-		Run(NextPage);
+		Run(Back, PlayButton, NextPage);
 		Assert.Contains("zebrabg(0,0,1024,768) [zebrastyle](70,180,184,184) [nextbtn]", Engine.screen);
 		Run(PreviousPage, "tap 800 500");
 		Assert.Equal(7, Application.loadedLevel);
