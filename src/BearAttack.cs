@@ -95,7 +95,7 @@ public class BearAttack : MonoBehaviour {
 				}
 				
 				// At exactly 10 units neither branch runs. While within range a new failure timer
-				// starts every frame, and each one fails the mission after 2 s.
+				// starts every frame, and each one fails the mission after 2 s unless the bear has died.
 				if(distance<10)
 				{
 					myTransform.animation.Play("2LegsBiteAttack");
@@ -148,8 +148,12 @@ public class BearAttack : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(waitTime);
 		
-		GUI_Controller.missioncomplete=false;
-		GUI_Controller.missionfailed=true;
+		// Dying within the 2 s window prevents the failure.
+		if(!death)
+		{
+			GUI_Controller.missioncomplete=false;
+			GUI_Controller.missionfailed=true;
+		}	
 	}
 	
 	IEnumerator waithit()

@@ -51,8 +51,8 @@ public class BearIdle : MonoBehaviour {
 		myTransform.position = new Vector3( ie.x, ie.y, ie.z ); 
 		
 		// Stays idle until the player fires. A shot that names this bear counts as a hit; any
-		// other shot makes it roar and, after 1.6 s, start charging.
-		if(idlestate)
+		// other shot makes it roar and, after 1.6 s, start charging. A bear killed while idle stays dead.
+		if(idlestate && !death)
 		{
 			if(!FPSInputController.gunfire)
 			{

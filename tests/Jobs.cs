@@ -131,6 +131,8 @@ public class Jobs : Play
 		Assert.False(bear.death);
 		Assert.Contains("ChargingBear: 4LegsDeath", Run("wait 1", "hit ChargingBear"));
 		Assert.Equal(1, BearCounter.killedBear);
+		Run("wait 2.5");
+		Assert.False(GUI_Controller.missionfailed);
 	}
 
 	[Fact]
@@ -150,6 +152,10 @@ public class Jobs : Play
 		Run("hit SleepingBear");
 		Assert.True(bear.death);
 		Assert.Equal(1, BearCounter.killedBear);
+
+		Run(Pause, Restart, StartButton, "hit SleepingBear", "wait 0.5");
+		Assert.Contains("SleepingBear: 4LegsDeath", Run("hit SleepingBear"));
+		Assert.DoesNotContain("SleepingBear", Run("wait 0.5", "hit Panther", "wait 2"));
 	}
 
 	[Fact]
