@@ -166,8 +166,6 @@ public class GUI_Controller : MonoBehaviour {
 				
 				if(GUI.Button(new Rect(originalWidth-671,originalHeight-250,202,262),string.Empty,homestyle))
 				{
-					GameObject.Find("Ads").SendMessage("ShowInterstitial");
-					
 					if(PlayerPrefs.GetInt("sound")==1){StartCoroutine(waitforsound());}
 					
 					Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
