@@ -44,14 +44,14 @@ public class BearAttack : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		Vector3 ie= myTransform.position;
+		Vector3 position= myTransform.position;
 		
 		// Keeps the bear one eighth of its scale above the terrain each frame; a scale y of 8
 		// gives 1 unit.
 		float BearHeight=myTransform.localScale.y/8;
 		
-		ie.y=Terrain.activeTerrain.SampleHeight(ie)+BearHeight;
-		myTransform.position = new Vector3( ie.x, ie.y, ie.z ); 
+		position.y=Terrain.activeTerrain.SampleHeight(position)+BearHeight;
+		myTransform.position = new Vector3( position.x, position.y, position.z ); 
 		
 		if(GUI_Controller.start)
 		{
@@ -84,11 +84,11 @@ public class BearAttack : MonoBehaviour {
 				{
 					myTransform.animation.Play("run");
 					
-					Vector3 ven = (target.position-myTransform.position);
+					Vector3 direction = (target.position-myTransform.position);
 					// Flattening the vector keeps the turn about the vertical axis only.
-					ven.y=0;
+					direction.y=0;
 					
-					myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(ven),rotationSpeed*Time.deltaTime);
+					myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(direction),rotationSpeed*Time.deltaTime);
 						
 					myTransform.position+=myTransform.forward*movespeed*Time.deltaTime;
 	
@@ -100,7 +100,7 @@ public class BearAttack : MonoBehaviour {
 				{
 					myTransform.animation.Play("2LegsBiteAttack");
 					
-					StartCoroutine(Waitone(2.0f));
+					StartCoroutine(Waitattack(2.0f));
 				}
 			}
 		}
@@ -144,7 +144,7 @@ public class BearAttack : MonoBehaviour {
 		GUI_Controller.missionfailed=true;
 	}
 	
-	IEnumerator Waitone ( float waitTime )
+	IEnumerator Waitattack ( float waitTime )
 	{
 		yield return new WaitForSeconds(waitTime);
 		

@@ -45,10 +45,10 @@ public class BearIdle : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		Vector3 ie= myTransform.position;
+		Vector3 position= myTransform.position;
 		
-		ie.y=Terrain.activeTerrain.SampleHeight(ie)+myTransform.localScale.y/8;
-		myTransform.position = new Vector3( ie.x, ie.y, ie.z ); 
+		position.y=Terrain.activeTerrain.SampleHeight(position)+myTransform.localScale.y/8;
+		myTransform.position = new Vector3( position.x, position.y, position.z ); 
 		
 		// Stays idle until the player fires. A shot that names this bear counts as a hit; any
 		// other shot makes it roar and, after 1.6 s, start charging. A bear killed while idle stays dead.
@@ -120,10 +120,10 @@ public class BearIdle : MonoBehaviour {
 					{
 						myTransform.animation.Play("run");
 						
-						Vector3 ven = (target.position-myTransform.position);
-						ven.y=0;
+						Vector3 direction = (target.position-myTransform.position);
+						direction.y=0;
 						
-						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(ven),rotationSpeed*Time.deltaTime);
+						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(direction),rotationSpeed*Time.deltaTime);
 							
 						myTransform.position+=myTransform.forward*movespeed*Time.deltaTime;
 		
@@ -134,7 +134,7 @@ public class BearIdle : MonoBehaviour {
 					{
 						myTransform.animation.Play("2LegsBiteAttack");
 						
-						StartCoroutine(Waitone(2.0f));
+						StartCoroutine(Waitattack(2.0f));
 					}
 				}
 			}	
@@ -172,7 +172,7 @@ public class BearIdle : MonoBehaviour {
 		GUI_Controller.missionfailed=true;
 	}
 	
-	IEnumerator Waitone ( float waitTime )
+	IEnumerator Waitattack ( float waitTime )
 	{
 		yield return new WaitForSeconds(waitTime);
 		

@@ -59,12 +59,12 @@ public class BearWAlk : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		Vector3 ie= myTransform.position;
+		Vector3 position= myTransform.position;
 		
 		float BearHeight=myTransform.localScale.y/8;
 		
-		ie.y=Terrain.activeTerrain.SampleHeight(ie)+BearHeight;
-		myTransform.position = new Vector3( ie.x, ie.y, ie.z ); 
+		position.y=Terrain.activeTerrain.SampleHeight(position)+BearHeight;
+		myTransform.position = new Vector3( position.x, position.y, position.z ); 
 		
 		if(GUI_Controller.start)
 		{
@@ -100,10 +100,10 @@ public class BearWAlk : MonoBehaviour {
 					{
 						myTransform.animation.Play("run");
 						
-						Vector3 ven = (player.position-myTransform.position);
-						ven.y=0;
+						Vector3 direction = (player.position-myTransform.position);
+						direction.y=0;
 						
-						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(ven),rotationSpeed*Time.deltaTime);
+						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(direction),rotationSpeed*Time.deltaTime);
 							
 						// The charge uses a fixed speed of 10, not movespeed.
 						myTransform.position+=myTransform.forward*10*Time.deltaTime;
@@ -133,10 +133,10 @@ public class BearWAlk : MonoBehaviour {
 					{
 						myTransform.animation.Play("walk");
 						
-						Vector3 ven = (starttarget.position-myTransform.position);
-						ven.y=0;
+						Vector3 direction = (starttarget.position-myTransform.position);
+						direction.y=0;
 						
-						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(ven),rotationSpeed*Time.deltaTime);
+						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(direction),rotationSpeed*Time.deltaTime);
 							
 						myTransform.position+=myTransform.forward*movespeed*Time.deltaTime;
 		
@@ -162,10 +162,10 @@ public class BearWAlk : MonoBehaviour {
 					{
 						myTransform.animation.Play("walk");
 						
-						Vector3 ven = (target2.position-myTransform.position);
-						ven.y=0;
+						Vector3 direction = (target2.position-myTransform.position);
+						direction.y=0;
 						
-						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(ven),rotationSpeed*Time.deltaTime);
+						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(direction),rotationSpeed*Time.deltaTime);
 							
 						myTransform.position+=myTransform.forward*movespeed*Time.deltaTime;
 		
@@ -186,10 +186,10 @@ public class BearWAlk : MonoBehaviour {
 					{
 						myTransform.animation.Play("walk");
 						
-						Vector3 ven = (target3.position-myTransform.position);
-						ven.y=0;
+						Vector3 direction = (target3.position-myTransform.position);
+						direction.y=0;
 						
-						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(ven),rotationSpeed*Time.deltaTime);
+						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(direction),rotationSpeed*Time.deltaTime);
 							
 						myTransform.position+=myTransform.forward*movespeed*Time.deltaTime;
 		
@@ -212,10 +212,10 @@ public class BearWAlk : MonoBehaviour {
 					{
 						myTransform.animation.Play("walk");
 						
-						Vector3 ven = (target4.position-myTransform.position);
-						ven.y=0;
+						Vector3 direction = (target4.position-myTransform.position);
+						direction.y=0;
 						
-						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(ven),rotationSpeed*Time.deltaTime);
+						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(direction),rotationSpeed*Time.deltaTime);
 							
 						myTransform.position+=myTransform.forward*movespeed*Time.deltaTime;
 		
@@ -234,10 +234,10 @@ public class BearWAlk : MonoBehaviour {
 					{
 						myTransform.animation.Play("walk");
 						
-						Vector3 ven = (starttarget.position-myTransform.position);
-						ven.y=0;
+						Vector3 direction = (starttarget.position-myTransform.position);
+						direction.y=0;
 						
-						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(ven),rotationSpeed*Time.deltaTime);
+						myTransform.rotation=Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(direction),rotationSpeed*Time.deltaTime);
 							
 						// The return leg to starttarget moves at a fixed 3, slower than movespeed.
 						myTransform.position+=myTransform.forward*3*Time.deltaTime;

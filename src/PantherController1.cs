@@ -35,11 +35,11 @@ public class PantherController1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		        var a1 = myTransform.position;
+		        var position = myTransform.position;
         // Keeps the body above ground. At a y scale of 8, the offset is 1 unit over the sampled
         // terrain height. Needs an active terrain, and runs every frame even before play starts.
-        float scale = myTransform.localScale.y / 8;
-        myTransform.position =new Vector3(a1.x,Terrain.activeTerrain.SampleHeight(a1) + scale, a1.z);
+        float PantherHeight = myTransform.localScale.y / 8;
+        myTransform.position =new Vector3(position.x,Terrain.activeTerrain.SampleHeight(position) + PantherHeight, position.z);
 	
 	
 		
