@@ -51,7 +51,7 @@ public class BearAttack : MonoBehaviour {
 		float BearHeight=myTransform.localScale.y/8;
 		
 		position.y=Terrain.activeTerrain.SampleHeight(position)+BearHeight;
-		myTransform.position = new Vector3( position.x, position.y, position.z ); 
+		myTransform.position = position;
 		
 		if(GUI_Controller.start)
 		{

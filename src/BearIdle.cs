@@ -48,7 +48,7 @@ public class BearIdle : MonoBehaviour {
 		Vector3 position= myTransform.position;
 		
 		position.y=Terrain.activeTerrain.SampleHeight(position)+myTransform.localScale.y/8;
-		myTransform.position = new Vector3( position.x, position.y, position.z ); 
+		myTransform.position = position;
 		
 		// Stays idle until the player fires. A shot that names this bear counts as a hit; any
 		// other shot makes it roar and, after 1.6 s, start charging. A bear killed while idle stays dead.

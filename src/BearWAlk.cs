@@ -64,7 +64,7 @@ public class BearWAlk : MonoBehaviour {
 		float BearHeight=myTransform.localScale.y/8;
 		
 		position.y=Terrain.activeTerrain.SampleHeight(position)+BearHeight;
-		myTransform.position = new Vector3( position.x, position.y, position.z ); 
+		myTransform.position = position;
 		
 		if(GUI_Controller.start)
 		{
